@@ -474,7 +474,7 @@ namespace Bridatia.Wizard {
 				// The nearest visible page before the hidden one is preferred; only if none exists
 				// is one after it tried.
 				SelectNextPage(false, true);
-				if (SelectedPage == null) {
+				if (SelectedPage.PageVisible == false) {
 					SelectNextPage(true, true);
 				}
 			}

@@ -5,4 +5,28 @@ namespace Bridatia.Wizard
     /// WizardPageValidateEventArgs.
     /// </summary>
     public delegate void WizardPageValidateEventHandler(object sender, WizardPageValidateEventArgs e);
+
+    /// <summary>
+    /// Provides data for the Validate event of a <see cref="WizardPage" />.
+    /// </summary>
+    public class WizardPageValidateEventArgs : System.EventArgs
+    {
+        private bool valid = true;
+
+        /// <summary>
+        /// Gets or sets a value indicating whether the page may be left; a handler sets it to
+        /// <b>false</b> to say that the page is not valid.
+        /// </summary>
+        public bool Valid
+        {
+            get
+            {
+                return valid;
+            }
+            set
+            {
+                valid = value;
+            }
+        }
+    }
 }
