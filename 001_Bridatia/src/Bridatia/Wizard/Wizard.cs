@@ -38,7 +38,7 @@ namespace Bridatia.Wizard {
 		/// <summary>
 		/// The default size of the <see cref="Wizard" />.
 		/// </summary>
-		public static readonly System.Drawing.Size DEFAULT_SIZE;
+		public static readonly System.Drawing.Size DEFAULT_SIZE = new System.Drawing.Size(480, 360);
 
 		#region Events
 		private WizardChangeEventHandler onChange;

@@ -7,6 +7,7 @@ namespace Bridatia.Wizard {
 	/// Represents a page of a <see cref="Wizard" />.
 	/// </summary>
 	[DefaultEvent("Validate")]
+	[Designer("Bridatia.Wizard.Design.WizardPageDesigner, Bridatia.Wizard.Design, Version=1.0.0.0, Culture=neutral, PublicKeyToken=e61067020734419d")]
 	public class WizardPage : Panel {
 		#region Fields
 		private bool valid = true;

@@ -8,6 +8,7 @@ namespace Bridatia.Wizard
         Normal,
         Interior,
         Welcome,
-        Completion
+        Completion,
+        Custom
     }
 }
