@@ -92,7 +92,7 @@ namespace Bridatia.Install
 			return (DTE)Activator.CreateInstance(type);
 		}
 
-		private ToolBox GetToolBox(_DTE dte)
+		private ToolBox GetToolBox(DTE dte)
 		{
 			return (ToolBox)dte.Windows.Item("{B1E99781-AB81-11D0-B683-00AA00A3EE26}").Object;
 		}
