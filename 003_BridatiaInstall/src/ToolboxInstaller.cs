@@ -145,10 +145,11 @@ namespace Bridatia.Install
 						{
 							stateSaver["I" + this.ToolboxTabs[i].ToolboxItems[j].Alias] = 0;
 							stateSaver["Path"] = Path.Combine(TargetDir, this.ToolboxTabs[i].ToolboxItems[j].Path);
+							int count = myTab.ToolBoxItems.Count;
 							myTab.ToolBoxItems.Add(this.ToolboxTabs[i].ToolboxItems[j].Alias,
 								Path.Combine(TargetDir, this.ToolboxTabs[i].ToolboxItems[j].Path), 
 								vsToolBoxItemFormat.vsToolBoxItemFormatDotNETComponent);
-							if (myTab.ToolBoxItems.Count < this.ToolboxTabs[i].ToolboxItems.Count)
+							if (myTab.ToolBoxItems.Count == count)
 							{
 								throw new InstallException(string.Format("Toolbox item {0} installation failed.", 
 									this.ToolboxTabs[i].ToolboxItems[j].Alias));
@@ -181,9 +182,9 @@ namespace Bridatia.Install
 						myTab.ToolBoxItems.Item(1).Select();
 						for (int j = 0; j < this.ToolboxTabs[i].ToolboxItems.Count; ++j)
 						{
-							// Only items this install added are deleted. Each configured item
-							// needs an entry in savedState.
-							if ((int)savedState["I" + this.ToolboxTabs[i].ToolboxItems[j].Alias] == 0)
+							// Only items this install added are deleted. An item has no entry in
+							// savedState when a failed install never reached it.
+							if (object.Equals(savedState["I" + this.ToolboxTabs[i].ToolboxItems[j].Alias], 0))
 							{
 								ToolBoxItem tbi = FindItem(myTab.ToolBoxItems, this.ToolboxTabs[i].ToolboxItems[j].Alias);
 								if (tbi != null)
@@ -195,7 +196,7 @@ namespace Bridatia.Install
 
 						// The tab is removed only when this install created it and a single entry
 						// is left in it.
-						if (myTab.ToolBoxItems.Count == 1 && (int)savedState["T" + this.ToolboxTabs[i].Alias] == 0)
+						if (myTab.ToolBoxItems.Count == 1 && object.Equals(savedState["T" + this.ToolboxTabs[i].Alias], 0))
 						{
 							myTab.Delete();
 						}
