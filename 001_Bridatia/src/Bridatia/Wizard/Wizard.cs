@@ -142,6 +142,8 @@ namespace Bridatia.Wizard {
 
 			e.Graphics.DrawLine(pen1, rect.Left,      rect.Top + 1, rect.Right, rect.Top + 1);
 			e.Graphics.DrawLine(pen2, rect.Left,      rect.Top,     rect.Right, rect.Top);
+			pen1.Dispose();
+			pen2.Dispose();
 		}
 
 		/// <summary>
