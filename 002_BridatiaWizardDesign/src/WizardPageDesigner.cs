@@ -59,9 +59,8 @@ namespace Bridatia.Wizard.Design
 					// Next Page is enabled only while the selected index is below the last page.
 					// For example, with 3 pages it is enabled at index 1 and disabled at index 2.
 					nextPageVerb.Enabled = page.Wizard.SelectedPageIndex < page.Wizard.Pages.Count - 1;
-					// Back Page stays enabled on any selected page, including index 0. It is
-					// disabled only when the index is negative.
-					backPageVerb.Enabled = page.Wizard.SelectedPageIndex >= 0;
+					// Back Page is enabled only while the selected index is above the first page.
+					backPageVerb.Enabled = page.Wizard.SelectedPageIndex > 0;
 				}
 			}
 		}
@@ -144,6 +143,24 @@ namespace Bridatia.Wizard.Design
 				service.ComponentChanged += new ComponentChangedEventHandler(OnComponentChanged);
 				service.ComponentChanging += new ComponentChangingEventHandler(OnComponentChanging);
 			}
+		}
+
+		/// <summary>
+		/// Releases the resources used by the designer and stops listening to component changes.
+		/// </summary>
+		/// <param name="disposing">true to release both managed and unmanaged resources.</param>
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				IComponentChangeService service = GetService(typeof(IComponentChangeService)) as IComponentChangeService;
+				if (service != null)
+				{
+					service.ComponentChanged -= new ComponentChangedEventHandler(OnComponentChanged);
+					service.ComponentChanging -= new ComponentChangingEventHandler(OnComponentChanging);
+				}
+			}
+			base.Dispose(disposing);
 		}
 
 		private void OnComponentChanged(object sender, ComponentChangedEventArgs e)
