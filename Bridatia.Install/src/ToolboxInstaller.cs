@@ -94,7 +94,7 @@ namespace Bridatia.Install
 
 		private ToolBox GetToolBox(DTE dte)
 		{
-			return (ToolBox)dte.Windows.Item("{B1E99781-AB81-11D0-B683-00AA00A3EE26}").Object;
+			return (ToolBox)dte.Windows.Item(Constants.vsWindowKindToolbox).Object;
 		}
 
 		/// <summary>
