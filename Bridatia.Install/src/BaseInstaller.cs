@@ -55,7 +55,7 @@ namespace Bridatia.Install
 		{
 		}
 
-		protected virtual void DoUninstall(System.Collections.IDictionary stateSaver)
+		protected virtual void DoUninstall(System.Collections.IDictionary savedState)
 		{
 		}
 	}
