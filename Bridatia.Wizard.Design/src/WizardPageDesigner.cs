@@ -13,7 +13,7 @@ namespace Bridatia.Wizard.Design
 
 		private DesignerVerb nextPageVerb;
 		private DesignerVerb backPageVerb;
-		private DesignerVerb wizardPagesVerb;
+		private DesignerVerb newPageVerb;
 		private DesignerVerb resetSizeVerb;
 		private DesignerVerb createControlsVerb;
 		private DesignerVerb aboutVerb;
@@ -32,7 +32,7 @@ namespace Bridatia.Wizard.Design
 				{
 					nextPageVerb = new DesignerVerb("Next Page", new EventHandler(OnVerbNextPage));
 					backPageVerb = new DesignerVerb("Back Page", new EventHandler(OnVerbBackPage));
-					wizardPagesVerb = new DesignerVerb("New Page...", new EventHandler(OnVerbNewPage));
+					newPageVerb = new DesignerVerb("New Page...", new EventHandler(OnVerbNewPage));
 					resetSizeVerb = new DesignerVerb("Reset Size", new EventHandler(OnVerbResetSize));
 					createControlsVerb = new DesignerVerb("Create Controls", new EventHandler(OnVerbCreateControls));
 					aboutVerb = new DesignerVerb("About...", new EventHandler(OnVerbAbout));
@@ -40,7 +40,7 @@ namespace Bridatia.Wizard.Design
 					// The order of this array sets the order the verbs are shown in, which differs
 					// from the order they are created in. Create Controls is listed first.
 					verbCollection = new DesignerVerbCollection(new DesignerVerb[]{
-					                                                	createControlsVerb, nextPageVerb, backPageVerb, wizardPagesVerb, resetSizeVerb, aboutVerb});
+					                                                	createControlsVerb, nextPageVerb, backPageVerb, newPageVerb, resetSizeVerb, aboutVerb});
 				}
 
 				return verbCollection;
