@@ -136,14 +136,14 @@ namespace Bridatia.Wizard {
 		private void ButtonPanelPaint(object sender, PaintEventArgs e) {
 			// Draws an etched separator: a dark line on row 0 and a light line on row 1 of the
 			// panel.
-			Pen pen1 = new Pen(SystemColors.ControlLightLight);
-			Pen pen2 = new Pen(SystemColors.ControlDark);
+			Pen lightPen = new Pen(SystemColors.ControlLightLight);
+			Pen darkPen = new Pen(SystemColors.ControlDark);
 			System.Drawing.Rectangle rect = buttonPanel.ClientRectangle;
 
-			e.Graphics.DrawLine(pen1, rect.Left,      rect.Top + 1, rect.Right, rect.Top + 1);
-			e.Graphics.DrawLine(pen2, rect.Left,      rect.Top,     rect.Right, rect.Top);
-			pen1.Dispose();
-			pen2.Dispose();
+			e.Graphics.DrawLine(lightPen, rect.Left,      rect.Top + 1, rect.Right, rect.Top + 1);
+			e.Graphics.DrawLine(darkPen,  rect.Left,      rect.Top,     rect.Right, rect.Top);
+			lightPen.Dispose();
+			darkPen.Dispose();
 		}
 
 		/// <summary>
