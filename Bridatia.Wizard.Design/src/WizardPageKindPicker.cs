@@ -231,7 +231,7 @@ namespace Aspose.Obfuscator
 		public virtual string Value
 		{
 			get {return wm;}
-			set {string wm = this.wm;}
+			set {}
 		}
 	}
 
