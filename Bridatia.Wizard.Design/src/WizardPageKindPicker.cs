@@ -127,8 +127,7 @@ namespace Bridatia.Wizard.Design
 
 		private void Initialize()
 		{
-			Type type = typeof (WizardPageKind);
-			string[] nameArray = Enum.GetNames(type);
+			string[] nameArray = Enum.GetNames(typeof (WizardPageKind));
 			for (int i = 0; i < nameArray.Length; i++)
 			{
 				pageKindCombo.Items.Add(nameArray[i]);
